@@ -19,11 +19,30 @@ namespace 个性rss阅读器
         {
             this.components = new System.ComponentModel.Container();
             this.toolStripMain = new ToolStrip();
+            this.btnMode1 = new ToolStripButton();
+            this.btnMode2 = new ToolStripButton();
             this.treeChannel = new TreeView();
             this.imageListTree = new ImageList(this.components);
             this.contextMenuNode = new ContextMenuStrip(this.components);
+            this.menuUpdate = new ToolStripMenuItem();
             this.webBrowser = new WebBrowser();
             this.SuspendLayout();
+            // 
+            // toolStripMain
+            // 
+            this.toolStripMain.Name = "toolStripMain";
+            this.toolStripMain.Items.AddRange(new ToolStripItem[] { this.btnMode1, this.btnMode2 });
+            this.btnMode1.Checked = true;
+            this.btnMode1.Text = "模式1";
+            this.btnMode1.Click += new System.EventHandler(this.btnMode_Click);
+            this.btnMode2.Text = "模式2";
+            this.btnMode2.Click += new System.EventHandler(this.btnMode_Click);
+            // 
+            // contextMenuNode
+            // 
+            this.contextMenuNode.Items.Add(this.menuUpdate);
+            this.menuUpdate.Text = "更新";
+            this.menuUpdate.Click += new System.EventHandler(this.menuUpdate_Click);
             // 
             // treeChannel
             // 
@@ -32,6 +51,8 @@ namespace 个性rss阅读器
             this.treeChannel.Name = "treeChannel";
             this.treeChannel.Nodes.Add("RSS 频道");
             this.treeChannel.Width = 220;
+            this.treeChannel.AfterSelect += new TreeViewEventHandler(this.treeChannel_AfterSelect);
+            this.treeChannel.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.treeChannel_NodeMouseClick);
             // 
             // webBrowser
             // 
@@ -53,6 +74,9 @@ namespace 个性rss阅读器
         }
 
         private ToolStrip toolStripMain;
+        private ToolStripButton btnMode1;
+        private ToolStripButton btnMode2;
+        private ToolStripMenuItem menuUpdate;
         private TreeView treeChannel;
         private ImageList imageListTree;
         private ContextMenuStrip contextMenuNode;

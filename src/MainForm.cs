@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Text;
 using System.Windows.Forms;
 
 namespace 个性rss阅读器
@@ -9,6 +12,10 @@ namespace 个性rss阅读器
     /// </summary>
     public partial class MainForm : Form
     {
+        private List<RSSNews> _NewsList = null;
+        private string _PageName = "";
+        private MyTreeNode _MenuNode = null;
+
         public MainForm()
         {
             InitializeComponent();
@@ -26,6 +33,124 @@ namespace 个性rss阅读器
         {
             RSS.BindNode(treeChannel.Nodes[0], "/menu", contextMenuNode);
             treeChannel.ExpandAll();
+        }
+
+        /// <summary>
+        /// 选中频道时显示它的资讯：有存档读存档，没有则从网上获取；选中文件夹不显示
+        /// </summary>
+        private void treeChannel_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            MyTreeNode node = e.Node as MyTreeNode;
+            if (node == null || node.IsFolder)
+            {
+                return;
+            }
+            string fileUrl = RSS.FormatUrl(node.MyRssLink.Link);
+            List<RSSNews> newsList = File.Exists(fileUrl) ? new RSS().GetNewsList(fileUrl) : null;
+            if (newsList == null)
+            {
+                UpdateChannel(node);
+            }
+            else
+            {
+                ShowNews(newsList, node.Text);
+            }
+        }
+
+        /// <summary>
+        /// 记下右键点中的结点，供右键菜单使用
+        /// </summary>
+        private void treeChannel_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+        {
+            _MenuNode = e.Node as MyTreeNode;
+        }
+
+        /// <summary>
+        /// 右键菜单“更新”：频道重新获取并显示，文件夹则获取其下所有频道
+        /// </summary>
+        private void menuUpdate_Click(object sender, EventArgs e)
+        {
+            if (_MenuNode.IsFolder)
+            {
+                UpdateFolder(_MenuNode);
+            }
+            else
+            {
+                UpdateChannel(_MenuNode);
+            }
+        }
+
+        /// <summary>
+        /// 获取文件夹下（含子文件夹）所有频道的资讯并存档
+        /// </summary>
+        private void UpdateFolder(MyTreeNode folder)
+        {
+            foreach (MyTreeNode node in folder.Nodes)
+            {
+                if (node.IsFolder)
+                {
+                    UpdateFolder(node);
+                }
+                else
+                {
+                    new RSS().UpdateNews(node.MyRssLink.Link);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 从网上获取频道的资讯，存档并显示；读不到时提示
+        /// </summary>
+        private void UpdateChannel(MyTreeNode node)
+        {
+            RSS rss = new RSS();
+            rss.UpdateNews(node.MyRssLink.Link);
+            if (rss.NewsList == null)
+            {
+                MessageBox.Show("无法读取频道：" + node.MyRssLink.Link, "RSS 阅读器");
+            }
+            else
+            {
+                ShowNews(rss.NewsList, node.Text);
+            }
+        }
+
+        /// <summary>
+        /// 按当前模式的模板显示资讯：每条资讯填一次模板，写成DATA下新的网页文件，浏览器转到该文件
+        /// </summary>
+        /// <param name="newsList">要显示的资讯</param>
+        /// <param name="name">网页的名称</param>
+        private void ShowNews(List<RSSNews> newsList, string name)
+        {
+            string template = File.ReadAllText(btnMode1.Checked ? RSS.GetMode1FileUrl() : RSS.GetMode2FileUrl());
+            StringBuilder page = new StringBuilder();
+            foreach (RSSNews news in newsList)
+            {
+                page.Append(template.Replace("$Title$", news.Title).Replace("$Link$", news.Link).Replace("$Author$", news.Author)
+                    .Replace("$Category$", news.Category).Replace("$PubDate$", news.PubDate).Replace("$Description$", news.Description));
+            }
+            string fileUrl = Path.GetFullPath("DATA/" + Guid.NewGuid().ToString("N") + ".html");
+            File.WriteAllText(fileUrl, page.ToString(), Encoding.UTF8);
+            _NewsList = newsList;
+            _PageName = name;
+            webBrowser.Navigate(fileUrl);
+        }
+
+        /// <summary>
+        /// 切换显示模式，并按新模式重新显示当前的资讯
+        /// </summary>
+        private void btnMode_Click(object sender, EventArgs e)
+        {
+            if (((ToolStripButton)sender).Checked)
+            {
+                return;
+            }
+            btnMode1.Checked = sender == btnMode1;
+            btnMode2.Checked = sender == btnMode2;
+            if (_NewsList != null)
+            {
+                ShowNews(_NewsList, _PageName);
+            }
         }
     }
 }
