@@ -12,9 +12,8 @@ namespace 个性rss阅读器
     /// </summary>
     public partial class MainForm : Form
     {
-        private List<RSSNews> _NewsList = null;
-        private string _PageName = "";
         private MyTreeNode _MenuNode = null;
+        private MyToolStripButton _Current = null;
 
         public MainForm()
         {
@@ -116,10 +115,10 @@ namespace 个性rss阅读器
         }
 
         /// <summary>
-        /// 按当前模式的模板显示资讯：每条资讯填一次模板，写成DATA下新的网页文件，浏览器转到该文件
+        /// 按当前模式的模板显示资讯：每条资讯填一次模板，写成DATA下新的网页文件，记入历史并转到该网页
         /// </summary>
         /// <param name="newsList">要显示的资讯</param>
-        /// <param name="name">网页的名称</param>
+        /// <param name="name">网页的名称：频道名或搜索的词</param>
         private void ShowNews(List<RSSNews> newsList, string name)
         {
             string template = File.ReadAllText(btnMode1.Checked ? RSS.GetMode1FileUrl() : RSS.GetMode2FileUrl());
@@ -129,15 +128,57 @@ namespace 个性rss阅读器
                 page.Append(template.Replace("$Title$", news.Title).Replace("$Link$", news.Link).Replace("$Author$", news.Author)
                     .Replace("$Category$", news.Category).Replace("$PubDate$", news.PubDate).Replace("$Description$", news.Description));
             }
-            string fileUrl = Path.GetFullPath("DATA/" + Guid.NewGuid().ToString("N") + ".html");
-            File.WriteAllText(fileUrl, page.ToString(), Encoding.UTF8);
-            _NewsList = newsList;
-            _PageName = name;
-            webBrowser.Navigate(fileUrl);
+            MyToolStripButton button = new MyToolStripButton();
+            button.WebUrl = Path.GetFullPath("DATA/" + Guid.NewGuid().ToString("N") + ".html");
+            File.WriteAllText(button.WebUrl, page.ToString(), Encoding.UTF8);
+            button.Text = name;
+            button.Tag = newsList;
+            button.Click += new EventHandler(HistoryButton_Click);
+            toolStripHistory.Items.Add(button);
+            GoTo(button);
         }
 
         /// <summary>
-        /// 切换显示模式，并按新模式重新显示当前的资讯
+        /// 浏览器转到历史按钮记录的网页，并选中该按钮
+        /// </summary>
+        private void GoTo(MyToolStripButton button)
+        {
+            if (_Current != null)
+            {
+                _Current.Checked = false;
+            }
+            _Current = button;
+            _Current.Checked = true;
+            webBrowser.Navigate(button.WebUrl);
+        }
+
+        private void HistoryButton_Click(object sender, EventArgs e)
+        {
+            GoTo((MyToolStripButton)sender);
+        }
+
+        /// <summary>
+        /// 后退、前进：转到前一个或后一个历史按钮的网页
+        /// </summary>
+        private void btnBackForward_Click(object sender, EventArgs e)
+        {
+            int index = toolStripHistory.Items.IndexOf(_Current) + (sender == btnBack ? -1 : 1);
+            if (index >= 0 && index < toolStripHistory.Items.Count)
+            {
+                GoTo((MyToolStripButton)toolStripHistory.Items[index]);
+            }
+        }
+
+        /// <summary>
+        /// 显示所有存档中标题含有该词的资讯
+        /// </summary>
+        private void btnSearch_Click(object sender, EventArgs e)
+        {
+            ShowNews(RSS.SearchNewsList(txtSearch.Text), txtSearch.Text);
+        }
+
+        /// <summary>
+        /// 切换显示模式，并按新模式重新显示当前网页的资讯
         /// </summary>
         private void btnMode_Click(object sender, EventArgs e)
         {
@@ -147,9 +188,9 @@ namespace 个性rss阅读器
             }
             btnMode1.Checked = sender == btnMode1;
             btnMode2.Checked = sender == btnMode2;
-            if (_NewsList != null)
+            if (_Current != null)
             {
-                ShowNews(_NewsList, _PageName);
+                ShowNews((List<RSSNews>)_Current.Tag, _Current.Text);
             }
         }
     }

@@ -5,10 +5,12 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace 个性rss阅读器
 {
     /// <summary>
-    /// 通过程序自己创建的主窗体测试各项功能，在测试输出目录中写config.xml和本地的RSS文件
+    /// 通过程序创建的主窗体测试各项功能；显示的网页从DATA下新写的文件读出
     /// </summary>
     public class MainFormTests
     {
@@ -24,16 +26,15 @@ namespace 个性rss阅读器
             Directory.CreateDirectory("DATA");
         }
 
-        internal static string Feed(string name, params string[] items)
+        internal static string Feed(string name, string items)
         {
-            File.WriteAllText(name, "<rss><channel>" + string.Concat(items) + "</channel></rss>");
+            File.WriteAllText(name, "<rss><channel>" + items + "</channel></rss>");
             return Path.GetFullPath(name);
         }
 
-        internal static string Item(string title, string description)
+        internal static string Item(string title, string description = null)
         {
-            return "<item><title>" + title + "</title><link>http://example.com/" + title + "</link>"
-                + (description == null ? "" : "<description>" + description + "</description>") + "</item>";
+            return "<item><title>" + title + "</title>" + (description == null ? "" : "<description>" + description + "</description>") + "</item>";
         }
 
         private static string Channel(string name, string link)
@@ -62,16 +63,6 @@ namespace 个性rss阅读器
             return form;
         }
 
-        private static TreeView Tree(Form form)
-        {
-            return (TreeView)form.Controls.Find("treeChannel", true)[0];
-        }
-
-        private static ToolStripItem Button(Form form, string text)
-        {
-            return ((ToolStrip)form.Controls.Find("toolStripMain", true)[0]).Items.Cast<ToolStripItem>().First(i => i.Text == text);
-        }
-
         /// <summary>
         /// 执行操作，返回它在DATA下新写的网页，没有则为null
         /// </summary>
@@ -83,14 +74,11 @@ namespace 个性rss阅读器
             return added.Length == 0 ? null : File.ReadAllText(added.Single());
         }
 
-        /// <summary>
-        /// 在结点上右键后点“更新”
-        /// </summary>
-        private static void UpdateFromMenu(TreeView tree, TreeNode node)
+        private static void UpdateFromMenu(MainForm form, TreeNode node)
         {
             typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Right, 1, 0, 0) });
-            node.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "更新").PerformClick();
+                .Invoke(form.treeChannel, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Right, 1, 0, 0) });
+            node.ContextMenuStrip.Items[0].PerformClick();
         }
 
         [Fact]
@@ -98,74 +86,99 @@ namespace 个性rss阅读器
         {
             using (MainForm form = ShowForm("<folder name=\"外层\"><folder name=\"内层\">" + Channel("甲", "a.xml") + "</folder></folder>" + Channel("乙", "b.xml")))
             {
-                TreeNode root = Tree(form).Nodes[0];
-                MyTreeNode outer = (MyTreeNode)root.Nodes[0];
-                MyTreeNode channel = (MyTreeNode)outer.Nodes[0].Nodes[0];
-                Assert.Equal(new[] { "外层", "乙" }, new[] { outer.Text, root.Nodes[1].Text });
-                Assert.True(outer.IsFolder);
-                Assert.Equal("内层", outer.Nodes[0].Text);
-                Assert.False(channel.IsFolder);
-                Assert.Equal("甲", channel.Text);
+                TreeNode root = form.treeChannel.Nodes[0];
+                MyTreeNode channel = (MyTreeNode)root.Nodes[0].Nodes[0].Nodes[0];
+                Assert.Equal(new[] { "外层", "内层", "甲", "乙" }, new[] { root.Nodes[0].Text, root.Nodes[0].Nodes[0].Text, channel.Text, root.Nodes[1].Text });
+                Assert.True(((MyTreeNode)root.Nodes[0]).IsFolder && !channel.IsFolder);
                 Assert.Equal("a.xml", channel.MyRssLink.Link);
                 Assert.Equal("b.xml", ((MyTreeNode)root.Nodes[1]).MyRssLink.Link);
             }
         }
 
         [Fact]
-        public void SelectingChannelShowsItsNewsThenTheSavedCopy()
+        public void SelectingChannelShowsItsNewsThenTheSavedCopyOrAMessage()
         {
-            string link = Feed("read.xml", Item("第一条", "内容一"), Item("第二条", "内容二"));
-            using (MainForm form = ShowForm("<folder name=\"文件夹\">" + Channel("频道", link) + "</folder>"))
+            string link = Feed("read.xml", Item("A1", "D1") + Item("A2"));
+            using (MainForm form = ShowForm("<folder name=\"F\">" + Channel("C", link) + Channel("X", "missing.xml") + "</folder>"))
             {
-                TreeNode folder = Tree(form).Nodes[0].Nodes[0];
-                string page = NewPage(() => Tree(form).SelectedNode = folder.Nodes[0]);
-                Assert.True(page.IndexOf("第一条") < page.IndexOf("第二条") && page.IndexOf("第一条") >= 0);
-                Assert.DoesNotContain("内容一", page);
+                TreeNode folder = form.treeChannel.Nodes[0].Nodes[0];
+                string page = NewPage(() => form.treeChannel.SelectedNode = folder.Nodes[0]);
+                Assert.Matches("A1.*\n.*A2", page);
+                Assert.DoesNotContain("D1", page);
 
                 File.Delete(link);
-                Assert.Null(NewPage(() => Tree(form).SelectedNode = folder));
-                Assert.Contains("第二条", NewPage(() => Tree(form).SelectedNode = folder.Nodes[0]));
+                Assert.Null(NewPage(() => form.treeChannel.SelectedNode = folder));
+                Assert.Contains("A2", NewPage(() => form.treeChannel.SelectedNode = folder.Nodes[0]));
+                Assert.Null(NewPage(() => form.treeChannel.SelectedNode = folder.Nodes[1]));
+                Assert.Equal(1, _Messages);
             }
         }
 
         [Fact]
         public void UpdateFetchesChannelAnewAndSavesEveryChannelUnderFolder()
         {
-            string a = Feed("a.xml", Item("旧", null));
-            string b = Feed("b.xml", Item("乙", null));
-            using (MainForm form = ShowForm("<folder name=\"外层\">" + Channel("甲", a) + "<folder name=\"内层\">" + Channel("乙", b) + "</folder></folder>"))
+            string a = Feed("a.xml", Item("Old"));
+            string b = Feed("b.xml", Item("B"));
+            using (MainForm form = ShowForm("<folder name=\"F\">" + Channel("A", a) + "<folder name=\"G\">" + Channel("B", b) + "</folder></folder>"))
             {
-                TreeNode outer = Tree(form).Nodes[0].Nodes[0];
-                Assert.Null(NewPage(() => UpdateFromMenu(Tree(form), outer)));
+                TreeNode folder = form.treeChannel.Nodes[0].Nodes[0];
+                Assert.Null(NewPage(() => UpdateFromMenu(form, folder)));
                 Assert.True(File.Exists(RSS.FormatUrl(a)) && File.Exists(RSS.FormatUrl(b)));
 
-                Feed("a.xml", Item("新", null));
-                Assert.Contains("新", NewPage(() => UpdateFromMenu(Tree(form), outer.Nodes[1])));
+                Feed("a.xml", Item("New"));
+                Assert.Contains("New", NewPage(() => UpdateFromMenu(form, folder.Nodes[1])));
             }
         }
 
         [Fact]
         public void Mode2ShowsDescriptionOrTitleWhenThereIsNone()
         {
-            string link = Feed("mode.xml", Item("有描述", "描述正文"), Item("无描述", null));
-            using (MainForm form = ShowForm(Channel("频道", link)))
+            using (MainForm form = ShowForm(Channel("C", Feed("mode.xml", Item("A1", "D1") + Item("A2")))))
             {
-                Tree(form).SelectedNode = Tree(form).Nodes[0].Nodes[0];
-                string page = NewPage(() => Button(form, "模式2").PerformClick());
-                Assert.Contains("<div>描述正文</div>", page);
-                Assert.Contains("<div>无描述</div>", page);
-                Assert.True(((ToolStripButton)Button(form, "模式2")).Checked);
-                Assert.DoesNotContain("描述正文", NewPage(() => Button(form, "模式1").PerformClick()));
+                form.treeChannel.SelectedNode = form.treeChannel.Nodes[0].Nodes[0];
+                string page = NewPage(() => form.btnMode2.PerformClick());
+                Assert.Contains("<div>D1</div>", page);
+                Assert.Contains("<div>A2</div>", page);
+                Assert.DoesNotContain("D1", NewPage(() => form.btnMode1.PerformClick()));
             }
         }
 
         [Fact]
-        public void UnreadableLinkGivesMessageAndNoPage()
+        public void SearchShowsSavedNewsWhoseTitleHasTheWord()
         {
-            using (MainForm form = ShowForm(Channel("坏", Path.GetFullPath("missing.xml"))))
+            new RSS().UpdateNews(Feed("s1.xml", Item("苹果新闻") + Item("香蕉")));
+            new RSS().UpdateNews(Feed("s2.xml", Item("青苹果")));
+            using (MainForm form = ShowForm(""))
             {
-                Assert.Null(NewPage(() => Tree(form).SelectedNode = Tree(form).Nodes[0].Nodes[0]));
-                Assert.Equal(1, _Messages);
+                form.txtSearch.Text = "苹果";
+                string page = NewPage(() => form.btnSearch.PerformClick());
+                Assert.True(page.Contains("苹果新闻") && page.Contains("青苹果") && !page.Contains("香蕉"));
+                form.txtSearch.Text = "梨";
+                Assert.Equal("", NewPage(() => form.btnSearch.PerformClick()));
+            }
+        }
+
+        [Fact]
+        public void BackAndForwardGoThroughShownPagesWithoutAddingButtons()
+        {
+            using (MainForm form = ShowForm(Channel("C1", Feed("h1.xml", Item("A1"))) + Channel("C2", Feed("h2.xml", Item("A2")))))
+            {
+                form.treeChannel.SelectedNode = form.treeChannel.Nodes[0].Nodes[0];
+                form.treeChannel.SelectedNode = form.treeChannel.Nodes[0].Nodes[1];
+                form.txtSearch.Text = "A";
+                form.btnSearch.PerformClick();
+                MyToolStripButton[] history = form.toolStripHistory.Items.Cast<MyToolStripButton>().ToArray();
+                Assert.Equal(new[] { "C1", "C2", "A" }, history.Select(b => b.Text));
+
+                form.btnBack.PerformClick();
+                form.btnBack.PerformClick();
+                Assert.True(history[0].Checked && !history[2].Checked);
+                Assert.Contains("A1", File.ReadAllText(history[0].WebUrl));
+                form.btnForward.PerformClick();
+                Assert.True(history[1].Checked && !history[0].Checked);
+                history[2].PerformClick();
+                Assert.True(history[2].Checked && !history[1].Checked);
+                Assert.Equal(3, form.toolStripHistory.Items.Count);
             }
         }
     }
