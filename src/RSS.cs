@@ -75,6 +75,7 @@ namespace 个性rss阅读器
                 }
                 catch (Exception)
                 {
+                    _NewsList = null;
                 }
 
 
@@ -202,6 +203,7 @@ namespace 个性rss阅读器
             //data bind folder.
             list = doc.SelectNodes(XpathTmp);
             {
+                int n = 0;
                 foreach (XmlNode xmlnode in list)
                 {
                     MyTreeNode newNode = new MyTreeNode(true);
@@ -210,7 +212,7 @@ namespace 个性rss阅读器
                     newNode.ImageIndex = 0;   //folder
                     Node.Nodes.Add(newNode);
                     //递归调用自身
-                    BindNode(newNode, XpathTmp + "[@name=\"" + newNode.Text + "\"]", ContextMenuStrip);
+                    BindNode(newNode, XpathTmp + "[" + ++n + "]", ContextMenuStrip);
                 }
 
             }

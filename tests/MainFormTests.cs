@@ -84,6 +84,8 @@ namespace 个性rss阅读器
         [Fact]
         public void LoadBindsNestedFoldersAndChannels()
         {
+            //启动画面刚建好就关闭
+            new SplashScreen(new System.Drawing.Bitmap(1, 1)).Close();
             using (MainForm form = ShowForm("<folder name=\"外层\"><folder name=\"内层\">" + Channel("甲", "a.xml") + "</folder></folder>" + Channel("乙", "b.xml")))
             {
                 TreeNode root = form.treeChannel.Nodes[0];
