@@ -41,7 +41,6 @@ namespace 个性rss阅读器
                     nodelist = doc.SelectNodes("//item");
                     _NewsList = new List<RSSNews>();
 
-                    int i = 0;
                     foreach (XmlNode node in nodelist)
                     {
                         RSSNews News = new RSSNews();
@@ -67,7 +66,6 @@ namespace 个性rss阅读器
                             News.PubDate = node["pubDate"].InnerText;
 
                         _NewsList.Add(News);
-                        i++;
                     }
 
                     //更新数据文件
@@ -84,7 +82,7 @@ namespace 个性rss阅读器
         }
 
         /// <summary>
-        /// FormArtUrl
+        /// FormatUrl
         /// 格式化URL,目的是保存文件的命名不能有的符号
         /// </summary>
         /// <param name="FileUrl">文件URl地址</param>
@@ -111,7 +109,6 @@ namespace 个性rss阅读器
             System.IO.FileStream filestream = new System.IO.FileStream(FileUrl, System.IO.FileMode.Create);
             List<RSSNews> tempList = new List<RSSNews>();
 
-            int i = 0;
             foreach (RSSNews rssnews in _NewsList)
             {
                 tempList.Add(rssnews);
